@@ -1,0 +1,67 @@
+using System;
+using System.IO;
+using System.Net;
+using System.Text;
+using System.Runtime.InteropServices;
+using Qiniu.Util;
+
+namespace NOTE_MAIN.Utils
+{
+    public static class NetHelper
+    {
+
+        /// <summary>
+        /// 确定网络连接
+        /// 注意，此函数在网络断开时延迟较长！
+        /// </summary>
+        [DllImport("wininet.dll", EntryPoint = "InternetGetConnectedState")]
+        private extern static bool InternetGetConnectedState(int Description, int ReservedValue);
+        /// <summary>
+        /// 确定是否联网
+        /// </summary>
+        /// <returns></returns>
+        public static bool IsConnectInternet()
+        {
+            int Description = 0;
+            // The first argument is passed by value, so no connection-type flags come back; only
+            // the boolean is used.
+            return InternetGetConnectedState(Description, 0);
+        }
+
+        public static string Post(string url, string postData, string encodeType, string contentType = "application/x-www-form-urlencoded")
+        {
+            string strResult = null;
+            try
+            {
+                // The same encoding is used for the request body and for decoding the response.
+                var postEncoding = Encoding.GetEncoding(encodeType);
+                byte[] postDataBytes = postEncoding.GetBytes(postData);
+
+                HttpWebRequest webRequest = (HttpWebRequest)HttpWebRequest.Create(url);
+                webRequest.Method = "POST";
+                if (AuthHelper.IsAuth)
+                {
+                    webRequest.Headers.Add("Authorization", AuthHelper.Token);
+                }
+                webRequest.ContentType = contentType;
+                webRequest.ContentLength = postDataBytes.Length;
+                Stream stream = webRequest.GetRequestStream();
+                stream.Write(postDataBytes, 0, postDataBytes.Length);
+                stream.Close();
+
+                HttpWebResponse webResponse = (HttpWebResponse)webRequest.GetResponse();
+                StreamReader sr = new StreamReader(webResponse.GetResponseStream(), postEncoding);
+                strResult = sr.ReadToEnd();
+
+            }
+            catch (Exception e)
+            {
+                // Errors are returned as the message text, not thrown, so callers cannot tell an
+                // error from a server response by type.
+                strResult = e.Message;
+            }
+
+            return strResult;
+        }
+    }
+}
