@@ -110,6 +110,11 @@ namespace NOTE_MAIN.UserForm
                     text = "驱动加载中";
                     break;
             }
+            // 驱动加载失败 stays on the label until a batch has been started
+            if (workStatus != ScanStatEnum.FAIL || result.batchNo != null)
+            {
+                lblScanBtn.Text = text;
+            }
 
             if (workStatus==ScanStatEnum.SCANNING || workStatus == ScanStatEnum.UPLOADDING || workStatus == ScanStatEnum.SUCCESS)
             {

@@ -1,9 +1,10 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
+using NOTE_MAIN.Model;
 using System.Net;
 using System.Text;
 using System.Runtime.InteropServices;
-using Qiniu.Util;
 
 namespace NOTE_MAIN.Utils
 {
@@ -58,6 +59,57 @@ namespace NOTE_MAIN.Utils
             {
                 // Errors are returned as the message text, not thrown, so callers cannot tell an
                 // error from a server response by type.
+                strResult = e.Message;
+            }
+
+            return strResult;
+        }
+
+        /// <summary>
+        /// multipart/form-data 提交：每个文本项一段，每个文件项一段
+        /// </summary>
+        public static string PostForm(string url, List<FormItem> formItems, string encodeType = "utf-8")
+        {
+            string strResult = null;
+            try
+            {
+                var postEncoding = Encoding.GetEncoding(encodeType);
+                string boundary = "----" + DateTime.Now.Ticks.ToString("x");
+                var body = new MemoryStream();
+                foreach (var item in formItems)
+                {
+                    string header = item.IsFile
+                        ? string.Format("--{0}\r\nContent-Disposition: form-data; name=\"{1}\"; filename=\"{2}\"\r\nContent-Type: application/octet-stream\r\n\r\n", boundary, item.Key, item.FileName)
+                        : string.Format("--{0}\r\nContent-Disposition: form-data; name=\"{1}\"\r\n\r\n{2}", boundary, item.Key, item.Value);
+                    byte[] headerBytes = postEncoding.GetBytes(header);
+                    body.Write(headerBytes, 0, headerBytes.Length);
+                    if (item.IsFile)
+                    {
+                        item.FileContent.CopyTo(body);
+                    }
+                    body.Write(postEncoding.GetBytes("\r\n"), 0, 2);
+                }
+                byte[] endBytes = postEncoding.GetBytes("--" + boundary + "--\r\n");
+                body.Write(endBytes, 0, endBytes.Length);
+
+                HttpWebRequest webRequest = (HttpWebRequest)HttpWebRequest.Create(url);
+                webRequest.Method = "POST";
+                if (AuthHelper.IsAuth)
+                {
+                    webRequest.Headers.Add("Authorization", AuthHelper.Token);
+                }
+                webRequest.ContentType = "multipart/form-data; boundary=" + boundary;
+                webRequest.ContentLength = body.Length;
+                Stream stream = webRequest.GetRequestStream();
+                body.WriteTo(stream);
+                stream.Close();
+
+                HttpWebResponse webResponse = (HttpWebResponse)webRequest.GetResponse();
+                StreamReader sr = new StreamReader(webResponse.GetResponseStream(), postEncoding);
+                strResult = sr.ReadToEnd();
+            }
+            catch (Exception e)
+            {
                 strResult = e.Message;
             }
 

@@ -1,0 +1,23 @@
+/* Stand-in for the few user32.dll calls that the program makes (Windows only): there is no
+   window manager to ask, so it only remembers the window last set to the foreground.
+   Built as libuser32.so and libUser32.so, since Mono's library lookup is case-sensitive. */
+#include <stdint.h>
+
+static intptr_t foreground;
+
+intptr_t GetForegroundWindow(void)
+{
+    return foreground;
+}
+
+int SetForegroundWindow(intptr_t hWnd)
+{
+    foreground = hWnd;
+    return 1;
+}
+
+int ShowWindowAsync(intptr_t hWnd, int cmdShow)
+{
+    (void)cmdShow;
+    return hWnd != 0;
+}
