@@ -15,6 +15,18 @@ namespace NOTE_MAIN.UserForm
         }
 
         /// <summary>
+        /// 最小化、关闭按钮放在窗体右上角，标题之上
+        /// </summary>
+        protected override void OnLoad(EventArgs e)
+        {
+            base.OnLoad(e);
+            lblClose.Left = ClientSize.Width - lblClose.Width - 5;
+            lblMin.Left = lblClose.Left - lblMin.Width - 3;
+            lblMin.BringToFront();
+            lblClose.BringToFront();
+        }
+
+        /// <summary>
         /// 最小化
         /// </summary>
         private void lblMin_Click(object sender, EventArgs e)
@@ -49,7 +61,6 @@ namespace NOTE_MAIN.UserForm
             // 
             // lblMin
             // 
-            this.lblMin.Anchor = AnchorStyles.Top | AnchorStyles.Right;
             this.lblMin.BackColor = Color.Transparent;
             this.lblMin.Cursor = Cursors.Hand;
             this.lblMin.Font = new Font("微软雅黑", 12F);
@@ -63,7 +74,6 @@ namespace NOTE_MAIN.UserForm
             // 
             // lblClose
             // 
-            this.lblClose.Anchor = AnchorStyles.Top | AnchorStyles.Right;
             this.lblClose.BackColor = Color.Transparent;
             this.lblClose.Cursor = Cursors.Hand;
             this.lblClose.Font = new Font("微软雅黑", 12F);

@@ -37,23 +37,7 @@ namespace NOTE_MAIN.Utils
                 // The same encoding is used for the request body and for decoding the response.
                 var postEncoding = Encoding.GetEncoding(encodeType);
                 byte[] postDataBytes = postEncoding.GetBytes(postData);
-
-                HttpWebRequest webRequest = (HttpWebRequest)HttpWebRequest.Create(url);
-                webRequest.Method = "POST";
-                if (AuthHelper.IsAuth)
-                {
-                    webRequest.Headers.Add("Authorization", AuthHelper.Token);
-                }
-                webRequest.ContentType = contentType;
-                webRequest.ContentLength = postDataBytes.Length;
-                Stream stream = webRequest.GetRequestStream();
-                stream.Write(postDataBytes, 0, postDataBytes.Length);
-                stream.Close();
-
-                HttpWebResponse webResponse = (HttpWebResponse)webRequest.GetResponse();
-                StreamReader sr = new StreamReader(webResponse.GetResponseStream(), postEncoding);
-                strResult = sr.ReadToEnd();
-
+                strResult = PostBytes(url, postDataBytes, contentType, postEncoding);
             }
             catch (Exception e)
             {
@@ -91,22 +75,7 @@ namespace NOTE_MAIN.Utils
                 }
                 byte[] endBytes = postEncoding.GetBytes("--" + boundary + "--\r\n");
                 body.Write(endBytes, 0, endBytes.Length);
-
-                HttpWebRequest webRequest = (HttpWebRequest)HttpWebRequest.Create(url);
-                webRequest.Method = "POST";
-                if (AuthHelper.IsAuth)
-                {
-                    webRequest.Headers.Add("Authorization", AuthHelper.Token);
-                }
-                webRequest.ContentType = "multipart/form-data; boundary=" + boundary;
-                webRequest.ContentLength = body.Length;
-                Stream stream = webRequest.GetRequestStream();
-                body.WriteTo(stream);
-                stream.Close();
-
-                HttpWebResponse webResponse = (HttpWebResponse)webRequest.GetResponse();
-                StreamReader sr = new StreamReader(webResponse.GetResponseStream(), postEncoding);
-                strResult = sr.ReadToEnd();
+                strResult = PostBytes(url, body.ToArray(), "multipart/form-data; boundary=" + boundary, postEncoding);
             }
             catch (Exception e)
             {
@@ -114,6 +83,25 @@ namespace NOTE_MAIN.Utils
             }
 
             return strResult;
+        }
+
+        private static string PostBytes(string url, byte[] postDataBytes, string contentType, Encoding postEncoding)
+        {
+            HttpWebRequest webRequest = (HttpWebRequest)HttpWebRequest.Create(url);
+            webRequest.Method = "POST";
+            if (AuthHelper.IsAuth)
+            {
+                webRequest.Headers.Add("Authorization", AuthHelper.Token);
+            }
+            webRequest.ContentType = contentType;
+            webRequest.ContentLength = postDataBytes.Length;
+            Stream stream = webRequest.GetRequestStream();
+            stream.Write(postDataBytes, 0, postDataBytes.Length);
+            stream.Close();
+
+            HttpWebResponse webResponse = (HttpWebResponse)webRequest.GetResponse();
+            StreamReader sr = new StreamReader(webResponse.GetResponseStream(), postEncoding);
+            return sr.ReadToEnd();
         }
     }
 }

@@ -169,7 +169,7 @@ namespace NOTE_MAIN.Tests
                 var info = type.GetMethod(method, BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.Static | BindingFlags.DeclaredOnly);
                 if (info != null)
                 {
-                    return info.Invoke(target is Type ? null : target, args);
+                    return info.Invoke(target is Type ? null : target, info.GetParameters().Length == 0 ? null : args);
                 }
             }
             throw new MissingMethodException(method);

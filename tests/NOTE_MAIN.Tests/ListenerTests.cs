@@ -73,13 +73,28 @@ namespace NOTE_MAIN.Tests
         [InlineData("{\"funcModule\":\"Scan\"}", "请求参数功能模块不正确")]
         [InlineData("{\"funcModule\":\"Start\",\"funcParam\":{\"uploadUrl\":\"http://localhost/\"}}", "请求启动扫描仪参数错误")]
         [InlineData("{\"funcModule\":\"Start\"}", "请求启动扫描仪参数错误")]
-        [InlineData("{\"funcModule\":\"Stop\"}", "当前扫描仪不是扫描中状态")]
         public void BadCommandsAreRefusedWithTheirMessage(string body, string message)
         {
             var reply = app.Post(body);
 
             Assert.False((bool)reply["success"]);
             Assert.Equal(message, reply["message"].ToString());
+        }
+
+        [Fact]
+        public void StopWhenIdleIsRefused()
+        {
+            var scanForm = AppFixture.Field<NOTE_MAIN.UserForm.ScanForm>(app.MainForm, "scanForm");
+            var status = scanForm.scanStatEnum;
+            scanForm.scanStatEnum = ScanStatEnum.READY;
+            try
+            {
+                Assert.Equal("当前扫描仪不是扫描中状态", app.Post("{\"funcModule\":\"Stop\"}")["message"].ToString());
+            }
+            finally
+            {
+                scanForm.scanStatEnum = status;
+            }
         }
 
         [Fact]
