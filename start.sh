@@ -8,7 +8,7 @@ out=src/bin/Debug/net48
 dotnet build src -nologo -v q
 dotnet build stubs/UploadServer -nologo -v q
 gcc -shared -fPIC -o $out/libuser32.so stubs/user32/user32.c
-cp $out/libuser32.so $out/libUser32.so
+ln -sf libuser32.so $out/libUser32.so
 
 SCANNER_FEEDER=${SCANNER_FEEDER:-$root/stubs/feeder}
 export SCANNER_FEEDER

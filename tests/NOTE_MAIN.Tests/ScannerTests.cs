@@ -62,9 +62,10 @@ namespace NOTE_MAIN.Tests
         {
             Assert.Equal("打开扫描仪设置耗时较长，请稍等", app.ClickForMessage(app.MainForm, "lblUploadBtn_Click"));
             var dialog = SettingsWindow();
+            decimal changed = app.OnUi(() => ((NumericUpDown)dialog.Controls["resolution"]).Value) == 600 ? 300 : 600;
             app.OnUi(() =>
             {
-                ((NumericUpDown)dialog.Controls["resolution"]).Value = 600;
+                ((NumericUpDown)dialog.Controls["resolution"]).Value = changed;
                 ((Button)dialog.Controls["ok"]).PerformClick();
             });
             AppFixture.Field<ScanForm>(app.MainForm, "scanForm").SaveScannerSetting();
@@ -73,7 +74,7 @@ namespace NOTE_MAIN.Tests
             restarted.InitDS();
             restarted.OpenScannerSetting();
             dialog = SettingsWindow();
-            Assert.Equal(600, app.OnUi(() => ((NumericUpDown)dialog.Controls["resolution"]).Value));
+            Assert.Equal(changed, app.OnUi(() => ((NumericUpDown)dialog.Controls["resolution"]).Value));
             app.OnUi(() => dialog.Close());
         }
     }

@@ -111,6 +111,7 @@ namespace NOTE_MAIN.Tests
         public void ASecondStartBringsTheRunningWindowForward()
         {
             var running = Process.GetCurrentProcess();
+            MainForm.SetForegroundWindow(app.MainForm.han);
             AppFixture.Call(typeof(MainForm).Assembly.GetType("NOTE_MAIN.Program"), "HandleRunningInstance", running);
 
             Assert.Equal((nint)running.MainWindowHandle, MainForm.GetForegroundWindow());
