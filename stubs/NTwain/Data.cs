@@ -8,22 +8,18 @@ namespace NTwain.Data
     public enum ReturnCode
     {
         Success = 0,
-        Failure = 1,
-        Cancel = 3
+        Failure = 1
     }
 
     [Flags]
     public enum DataGroups : uint
     {
-        None = 0,
-        Control = 1,
         Image = 2
     }
 
     public enum SourceEnableMode
     {
         NoUI,
-        ShowUI,
         ShowUIOnly
     }
 

@@ -99,12 +99,6 @@ namespace NTwain
             return IsOpen ? ReturnCode.Success : ReturnCode.Failure;
         }
 
-        public ReturnCode Close()
-        {
-            IsOpen = false;
-            return ReturnCode.Success;
-        }
-
         public ReturnCode Enable(SourceEnableMode mode, bool modal, IntPtr windowHandle)
         {
             if (!IsOpen)
@@ -180,8 +174,6 @@ namespace NTwain
     public class TransferReadyEventArgs : EventArgs
     {
         public bool CancelAll { get; set; }
-
-        public bool CancelCurrent { get; set; }
     }
 
     public class DataTransferredEventArgs : EventArgs
