@@ -71,7 +71,8 @@ namespace NOTE_MAIN.Utils
                     {
                         item.FileContent.CopyTo(body);
                     }
-                    body.Write(postEncoding.GetBytes("\r\n"), 0, 2);
+                    byte[] lineEnd = postEncoding.GetBytes("\r\n");
+                    body.Write(lineEnd, 0, lineEnd.Length);
                 }
                 byte[] endBytes = postEncoding.GetBytes("--" + boundary + "--\r\n");
                 body.Write(endBytes, 0, endBytes.Length);
