@@ -21,6 +21,7 @@ namespace NOTE_MAIN.UserForm
         private ScanForm scanForm;
 
         private string listenerUrl = ConfigurationManager.AppSettings["ListenerUrl"];
+        private string allowOrigin = ConfigurationManager.AppSettings["AllowOrigin"];
         private string sysVersion = ConfigurationManager.AppSettings["Version"];
 
         public string selectedScranerName { get; set; }
@@ -158,6 +159,17 @@ namespace NOTE_MAIN.UserForm
                     LogHelper.WriteLogs(LogTypeEnum.INFO, "---------------------接到HTTP请求-----------------------");
                     LogHelper.WriteLogs(LogTypeEnum.INFO, "请求参数：" + MaskToken(reqBody));
 
+                    string origin = httpListenerContext.Request.Headers["Origin"];
+                    if (origin != null && !origin.Equals(allowOrigin))
+                    {
+                        result.body.message = "请求来源不被允许";
+
+                        LogHelper.WriteLogs(LogTypeEnum.INFO, result.body.message + "：" + origin);
+
+                        ReponseHttpLister(httpListenerContext, result);
+                        continue;
+                    }
+
                     if (string.IsNullOrEmpty(reqBody))
                     {
                         result.body.message = "未接收到请求数据";
@@ -168,7 +180,14 @@ namespace NOTE_MAIN.UserForm
                         continue;
                     }
 
-                    var request = JsonConvert.DeserializeObject<ListenerRequestModel>(reqBody);
+                    ListenerRequestModel request = null;
+                    try
+                    {
+                        request = JsonConvert.DeserializeObject<ListenerRequestModel>(reqBody);
+                    }
+                    catch (JsonException)
+                    {
+                    }
                     if (request == null || string.IsNullOrEmpty(request.funcModule))
                     {
                         result.body.message = "请求参数格式错误";
@@ -212,7 +231,14 @@ namespace NOTE_MAIN.UserForm
                                     LogHelper.WriteLogs(LogTypeEnum.INFO, result.body.message);
                                     break;
                                 }
-                                var startModel = JsonConvert.DeserializeObject<StartScannerModel>(request.funcParam.ToString());
+                                StartScannerModel startModel = null;
+                                try
+                                {
+                                    startModel = JsonConvert.DeserializeObject<StartScannerModel>(request.funcParam.ToString());
+                                }
+                                catch (JsonException)
+                                {
+                                }
                                 if (startModel == null || string.IsNullOrEmpty(startModel.token) || string.IsNullOrEmpty(startModel.uploadUrl) )
                                 {
                                     result.body.message = "请求启动扫描仪参数错误";
@@ -223,13 +249,16 @@ namespace NOTE_MAIN.UserForm
                                 scanForm.StartScanner(startModel.keyPrefix, startModel.token, startModel.uploadUrl);
 
                                 result.body.success = true;
-                                //启动定时器，循环查询扫描状态
-                                timer.Start();
-                                if (han != GetForegroundWindow())
+                                //启动定时器，循环查询扫描状态；窗体和定时器只在界面线程上改
+                                this.Invoke(new Action(() =>
                                 {
-                                    SetForegroundWindow(han);
-                                    this.WindowState = FormWindowState.Normal;
-                                }
+                                    timer.Start();
+                                    if (han != GetForegroundWindow())
+                                    {
+                                        SetForegroundWindow(han);
+                                        this.WindowState = FormWindowState.Normal;
+                                    }
+                                }));
 
                                 LogHelper.WriteLogs(LogTypeEnum.INFO, "已发送启动扫描仪指令");
                             }
@@ -297,7 +326,12 @@ namespace NOTE_MAIN.UserForm
 
         private void bgdWork_CompleteWork(object sender, RunWorkerCompletedEventArgs e)
         {
-            if (scanForm.scanStatEnum == ScanStatEnum.READY)
+            if (e.Error != null)
+            {
+                LogHelper.WriteLogs(LogTypeEnum.ERROR, "启动失败：" + e.Error.Message);
+                MessageBox.Show("启动失败：" + e.Error.Message);
+            }
+            else if (scanForm.scanStatEnum == ScanStatEnum.READY)
             {
                 SetDSSuccess();
             }
@@ -311,7 +345,7 @@ namespace NOTE_MAIN.UserForm
         {
             httpListenerContext.Response.StatusCode = (int)HttpStatusCode.OK;
             httpListenerContext.Response.ContentType = "application/json";
-            httpListenerContext.Response.AddHeader("Access-Control-Allow-Origin", "*");
+            httpListenerContext.Response.AddHeader("Access-Control-Allow-Origin", allowOrigin);
             httpListenerContext.Response.AddHeader("Access-Control-Allow-Headers", "authorization, content-type");
             using (var writer = new StreamWriter(httpListenerContext.Response.OutputStream))
             {

@@ -79,12 +79,16 @@ namespace NOTE_MAIN.Tests
             return path;
         }
 
-        /// <summary>POSTs a body to the listener as the web page does and returns the reply's body.</summary>
-        public JObject Post(string body)
+        /// <summary>POSTs a body to the listener as the web page does (from origin, if given) and returns the reply's body.</summary>
+        public JObject Post(string body, string origin = null)
         {
             using (var client = new WebClient { Encoding = Encoding.UTF8 })
             {
                 client.Headers[HttpRequestHeader.ContentType] = "application/json";
+                if (origin != null)
+                {
+                    client.Headers["Origin"] = origin;
+                }
                 return (JObject)JObject.Parse(client.UploadString(ConfigurationManager.AppSettings["ListenerUrl"], body))["body"];
             }
         }

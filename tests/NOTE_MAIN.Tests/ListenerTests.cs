@@ -21,7 +21,7 @@ namespace NOTE_MAIN.Tests
         [Fact]
         public void QueryAnswersTheStatusAndCounts()
         {
-            var reply = app.Post("{\"funcModule\":\"Query\"}");
+            var reply = app.Post("{\"funcModule\":\"Query\"}", System.Configuration.ConfigurationManager.AppSettings["AllowOrigin"]);
 
             Assert.True((bool)reply["success"]);
             Assert.Equal(new[] { "workStatus", "batchNo", "totalCount", "successCount", "failCount" },
@@ -31,7 +31,20 @@ namespace NOTE_MAIN.Tests
         [Fact]
         public void StartScansAndUploadsEveryPageOfTheFeeder()
         {
-            var data = app.RunBatch(AppFixture.Token);
+            // The main window is not in front, and the listener may touch it only through its UI thread.
+            NOTE_MAIN.UserForm.MainForm.SetForegroundWindow(0);
+            bool check = System.Windows.Forms.Control.CheckForIllegalCrossThreadCalls;
+            System.Windows.Forms.Control.CheckForIllegalCrossThreadCalls = true;
+            Newtonsoft.Json.Linq.JObject data;
+            try
+            {
+                data = app.RunBatch(AppFixture.Token);
+            }
+            finally
+            {
+                System.Windows.Forms.Control.CheckForIllegalCrossThreadCalls = check;
+            }
+            Assert.Equal(app.MainForm.han, NOTE_MAIN.UserForm.MainForm.GetForegroundWindow());
 
             string batchNo = data["batchNo"].ToString();
             Assert.Equal(AppFixture.Pages, (int)data["totalCount"]);
@@ -73,9 +86,12 @@ namespace NOTE_MAIN.Tests
         [InlineData("{\"funcModule\":\"Scan\"}", "请求参数功能模块不正确")]
         [InlineData("{\"funcModule\":\"Start\",\"funcParam\":{\"uploadUrl\":\"http://localhost/\"}}", "请求启动扫描仪参数错误")]
         [InlineData("{\"funcModule\":\"Start\"}", "请求启动扫描仪参数错误")]
-        public void BadCommandsAreRefusedWithTheirMessage(string body, string message)
+        [InlineData("{not json", "请求参数格式错误")]
+        [InlineData("{\"funcModule\":\"Start\",\"funcParam\":\"x\"}", "请求启动扫描仪参数错误")]
+        [InlineData("{\"funcModule\":\"Start\",\"funcParam\":{\"token\":\"t\",\"uploadUrl\":\"http://localhost/\"}}", "请求来源不被允许", "http://other.example")]
+        public void BadCommandsAreRefusedWithTheirMessage(string body, string message, string origin = null)
         {
-            var reply = app.Post(body);
+            var reply = app.Post(body, origin);
 
             Assert.False((bool)reply["success"]);
             Assert.Equal(message, reply["message"].ToString());

@@ -50,6 +50,15 @@ namespace NOTE_MAIN.Tests
             Assert.Equal("驱动加载失败", ScanLabel());
         }
 
+        [Fact]
+        public void AListenerThatCannotStartIsReportedAndLogged()
+        {
+            app.OnUi(() => new MainForm());
+
+            Assert.StartsWith("启动失败：", app.CloseMessageBox());
+            Assert.Contains("启动失败：", NOTE_MAIN.Utils.LogHelper.GetLogContent(LogTypeEnum.ERROR, DateTime.Now));
+        }
+
         private Form SettingsWindow()
         {
             Form dialog = null;
