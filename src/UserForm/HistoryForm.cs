@@ -132,6 +132,7 @@ namespace NOTE_MAIN.UserForm
             {
                 this.lvwHis.Items.Clear();
             }
+            this.imageList.Images.Clear();
             if (this.uploadedDic != null)
             {
                 this.uploadedDic.Clear();
@@ -154,18 +155,19 @@ namespace NOTE_MAIN.UserForm
                 foreach (var filePath in fileArr)
                 {
                     string fileName = Path.GetFileName(filePath);
-                    Stream fileStream = File.Open(filePath, FileMode.Open);
-                    Image origImage = Image.FromStream(fileStream);
-                    fileStream.Close();
-
-                    // The file name is the key. If two files share a name, the first path is kept.
-                    if (!uploadedDic.ContainsKey(fileName))
+                    // The stream stays open until the thumbnail is made: the image reads from it.
+                    using (Stream fileStream = File.Open(filePath, FileMode.Open))
+                    using (Image origImage = Image.FromStream(fileStream))
                     {
-                        uploadedDic.Add(fileName, filePath);
+                        // The file name is the key. If two files share a name, the first path is kept.
+                        if (!uploadedDic.ContainsKey(fileName))
+                        {
+                            uploadedDic.Add(fileName, filePath);
+                        }
+                        // The thumbnail is scaled to the image list size (180x118) with its aspect
+                        // ratio kept, and it is stored under the file name.
+                        this.imageList.Images.Add(fileName, ImageHelper.GetImgListImageWithOriginalRatio(origImage, this.imageList.ImageSize.Width, this.imageList.ImageSize.Height, 2, Brushes.White));
                     }
-                    // The thumbnail is scaled to the image list size (180x118) with its aspect
-                    // ratio kept, and it is stored under the file name.
-                    this.imageList.Images.Add(fileName, ImageHelper.GetImgListImageWithOriginalRatio(origImage, this.imageList.ImageSize.Width, this.imageList.ImageSize.Height, 2, Brushes.White));
                     // The item's image key is the file name. This ties it to the thumbnail above
                     // and to uploadedDic when clicked.
                     this.lvwHis.Items.Add(fileName, fileName);
@@ -186,10 +188,12 @@ namespace NOTE_MAIN.UserForm
                 e.DrawBackground();
                 e.DrawFocusRectangle();
 
-                StringFormat strFormat = new StringFormat(StringFormatFlags.NoClip) { Alignment = StringAlignment.Center };
-
-                var textBounds = new RectangleF(e.Bounds.X, e.Bounds.Y, e.Bounds.Width, e.Bounds.Height);
-                e.Graphics.DrawString(this.lbxBatchNo.Items[e.Index].ToString(), e.Font, new SolidBrush(e.ForeColor), textBounds, strFormat);
+                using (StringFormat strFormat = new StringFormat(StringFormatFlags.NoClip) { Alignment = StringAlignment.Center })
+                using (SolidBrush brush = new SolidBrush(e.ForeColor))
+                {
+                    var textBounds = new RectangleF(e.Bounds.X, e.Bounds.Y, e.Bounds.Width, e.Bounds.Height);
+                    e.Graphics.DrawString(this.lbxBatchNo.Items[e.Index].ToString(), e.Font, brush, textBounds, strFormat);
+                }
             }
             catch
             {

@@ -127,7 +127,7 @@ namespace NOTE_MAIN.UserForm
             this.lblReset.BackColor = System.Drawing.Color.Transparent;
             this.lblReset.Cursor = System.Windows.Forms.Cursors.Hand;
             this.lblReset.Image = global::NOTE_MAIN.Properties.Resources.scan_lbl_btn;
-            this.lblReset.Location = new System.Drawing.Point(1595, 164);
+            this.lblReset.Location = new System.Drawing.Point(1033, 41);
             this.lblReset.Margin = new System.Windows.Forms.Padding(6, 0, 6, 0);
             this.lblReset.Name = "lblReset";
             this.lblReset.Size = new System.Drawing.Size(156, 54);

@@ -46,6 +46,8 @@ namespace NOTE_MAIN.Tests
             string today = DateTime.Now.ToString("yyyy-MM-dd");
             Assert.Equal(today, Text(form, "tbxTimeStart"));
             Assert.Equal(today, Text(form, "tbxTimeEnd"));
+            Assert.True(app.OnUi(() => form.ClientRectangle.Contains(AppFixture.Field<Label>(form, "lblReset").Bounds)
+                && !AppFixture.Field<Label>(form, "lblReset").Bounds.IntersectsWith(AppFixture.Field<ListView>(form, "lvwLog").Bounds)));
 
             app.Click(form, "lblSearchBtn_Click");
             var lines = app.OnUi(() => AppFixture.Field<ListView>(form, "lvwLog").Items.Cast<ListViewItem>().Select(i => i.Text).ToList());
@@ -75,12 +77,16 @@ namespace NOTE_MAIN.Tests
             Assert.Contains(batchNo, batches);
             Assert.Equal(batches.OrderBy(b => b, StringComparer.Ordinal), batches);
 
-            app.OnUi(() =>
+            for (int click = 0; click < 2; click++)
             {
-                AppFixture.Field<ListBox>(form, "lbxBatchNo").SelectedItem = batchNo;
-                AppFixture.Call(form, "lbxBatchNo_MouseClick", null, new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0));
-            });
+                app.OnUi(() =>
+                {
+                    AppFixture.Field<ListBox>(form, "lbxBatchNo").SelectedItem = batchNo;
+                    AppFixture.Call(form, "lbxBatchNo_MouseClick", null, new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0));
+                });
+            }
             Assert.Equal(AppFixture.Pages, app.OnUi(() => AppFixture.Field<ListView>(form, "lvwHis").Items.Count));
+            Assert.Equal(AppFixture.Pages, app.OnUi(() => AppFixture.Field<ImageList>(form, "imageList").Images.Count));
 
             SetText(form, "tbxTimeEnd", DateTime.Now.AddDays(-3).ToString("yyyy-MM-dd"));
             Assert.Equal("结束日期不能小于开始日期", app.ClickForMessage(form, "lblSearchBtn_Click"));
