@@ -64,13 +64,12 @@ namespace NOTE_MAIN.Utils
                 var keyValues = cookies.Split(';');
                 foreach (var keyValue in keyValues)
                 {
-                    // Matching is by prefix, so a key such as "id" also matches "idx"; when
-                    // several match, the last one wins.
-                    if (!String.IsNullOrEmpty(keyValue) && keyValue.Trim().StartsWith(cookieKey))
+                    // Only the cookie named exactly cookieKey matches, so "id" does not match "idx".
+                    if (!String.IsNullOrEmpty(keyValue) && keyValue.Trim().StartsWith(cookieKey + "="))
                     {
-                        // Only the text between the first and second '=' is kept, so a value
-                        // containing '=' is cut short.
-                        cookieKeyValue = keyValue.Trim().Split('=')[1];
+                        // Everything after the first '=' is the value, so a value containing '='
+                        // (base64 padding) is kept whole.
+                        cookieKeyValue = keyValue.Trim().Split(new char[] { '=' }, 2)[1];
                     }
                 }
             }

@@ -18,10 +18,10 @@ namespace NOTE_MAIN.Utils
             Image srcImage;
             if (zoomMode == 1)
             {
-                // Mode 1 passes a width computed as width*imgHeight/imgWidth; e.g. 200 wide from
-                // an 800x600 image gives 150. Integer division truncates and a zero width or
-                // height throws.
-                srcImage = ZoomPicture(img, (width * img.Height) / img.Width, height);
+                // Mode 1 keeps the width and computes the height as width*imgHeight/imgWidth; e.g.
+                // 200 wide from an 800x600 image gives 150. Integer division truncates and a zero
+                // width or height throws.
+                srcImage = ZoomPicture(img, width, (width * img.Height) / img.Width);
             }
             else
             {
@@ -31,6 +31,7 @@ namespace NOTE_MAIN.Utils
             Image thumnailimg = new Bitmap(width, height);
             Graphics g1 = Graphics.FromImage(thumnailimg);
             g1.FillRectangle(bgColor, new Rectangle(0, 0, width, height));
+            g1.Dispose();
             Graphics g = Graphics.FromImage(thumnailimg);
             int x = (thumnailimg.Width - srcImage.Width) / 2;
             // The zoomed image sits centred horizontally and flush with the bottom edge.
@@ -130,6 +131,7 @@ namespace NOTE_MAIN.Utils
                 int x = (TargetWidth - imgToResizeX) / 2;
                 int y = (TargetHeight - imgToResizeY) / 2;
                 g.DrawImage(SourceImage, x, y, imgToResizeX, imgToResizeY);
+                g.Dispose();
                 // The source image is disposed here on success, but not when an exception occurs.
                 SourceImage.Dispose();
                 return myBitmap;

@@ -47,7 +47,11 @@ namespace NOTE_MAIN.Utils
                 // A missing log file returns an empty string, not null.
                 return "";
             }
-            return File.ReadAllText(logDir, Encoding.Default);
+            // Read under the writers' lock, so the file is not open for writing while it is read.
+            lock (thisLock)
+            {
+                return File.ReadAllText(logDir, Encoding.Default);
+            }
         }
 
         /// <summary>

@@ -96,13 +96,16 @@ namespace NOTE_MAIN.Utils
             }
             webRequest.ContentType = contentType;
             webRequest.ContentLength = postDataBytes.Length;
-            Stream stream = webRequest.GetRequestStream();
-            stream.Write(postDataBytes, 0, postDataBytes.Length);
-            stream.Close();
+            using (Stream stream = webRequest.GetRequestStream())
+            {
+                stream.Write(postDataBytes, 0, postDataBytes.Length);
+            }
 
-            HttpWebResponse webResponse = (HttpWebResponse)webRequest.GetResponse();
-            StreamReader sr = new StreamReader(webResponse.GetResponseStream(), postEncoding);
-            return sr.ReadToEnd();
+            using (HttpWebResponse webResponse = (HttpWebResponse)webRequest.GetResponse())
+            using (StreamReader sr = new StreamReader(webResponse.GetResponseStream(), postEncoding))
+            {
+                return sr.ReadToEnd();
+            }
         }
     }
 }

@@ -95,6 +95,20 @@ namespace NOTE_MAIN.Tests
         }
 
         [Fact]
+        public void AThumbnailScaledByWidthFillsTheWidth()
+        {
+            using (var page = new System.Drawing.Bitmap(800, 600))
+            {
+                using (var g = System.Drawing.Graphics.FromImage(page))
+                {
+                    g.Clear(System.Drawing.Color.Black);
+                }
+                var thumbnail = (System.Drawing.Bitmap)ImageHelper.GetImgListImageWithOriginalRatio(page, 200, 150, 1, System.Drawing.Brushes.White);
+                Assert.True(thumbnail.GetPixel(2, 75).R < 128);
+            }
+        }
+
+        [Fact]
         public void MinimiseMinimisesTheWindow()
         {
             var form = app.OnUi(() => new LogForm(app.MainForm));
