@@ -24,9 +24,9 @@ namespace NOTE_MAIN.UserForm
         private string allowOrigin = ConfigurationManager.AppSettings["AllowOrigin"];
         private string sysVersion = ConfigurationManager.AppSettings["Version"];
 
-        public string selectedScranerName { get; set; }
+        public string selectedScannerName { get; set; }
 
-        public nint han;
+        public IntPtr windowHandle;
 
         public MainForm()
         {
@@ -38,7 +38,7 @@ namespace NOTE_MAIN.UserForm
             bgdWork.DoWork += new DoWorkEventHandler(bgdWork_DoWork);
             bgdWork.RunWorkerCompleted += new RunWorkerCompletedEventHandler(bgdWork_CompleteWork);
             bgdWork.RunWorkerAsync(this);
-            han = this.Handle;
+            windowHandle = this.Handle;
         }
 
         #region ui relate
@@ -53,7 +53,7 @@ namespace NOTE_MAIN.UserForm
         {
         }
 
-        private void lblUploadBtn_Click(object sender, EventArgs e)
+        private void lblSettingBtn_Click(object sender, EventArgs e)
         {
             if (scanForm.scanStatEnum==ScanStatEnum.READY || scanForm.scanStatEnum == ScanStatEnum.SUCCESS)
             {
@@ -166,7 +166,7 @@ namespace NOTE_MAIN.UserForm
 
                         LogHelper.WriteLogs(LogTypeEnum.INFO, result.body.message + "：" + origin);
 
-                        ReponseHttpLister(httpListenerContext, result);
+                        ResponseHttpListener(httpListenerContext, result);
                         continue;
                     }
 
@@ -176,7 +176,7 @@ namespace NOTE_MAIN.UserForm
 
                         LogHelper.WriteLogs(LogTypeEnum.INFO, result.body.message);
 
-                        ReponseHttpLister(httpListenerContext, result);
+                        ResponseHttpListener(httpListenerContext, result);
                         continue;
                     }
 
@@ -194,24 +194,24 @@ namespace NOTE_MAIN.UserForm
 
                         LogHelper.WriteLogs(LogTypeEnum.INFO,  result.body.message);
 
-                        ReponseHttpLister(httpListenerContext, result);
+                        ResponseHttpListener(httpListenerContext, result);
                         continue;
                     }
 
                     if (!request.funcModule.Equals(FuncModulEnum.Start.ToString()) && !request.funcModule.Equals(FuncModulEnum.Stop.ToString()) && !request.funcModule.Equals(FuncModulEnum.Query.ToString()))
                     {
                         result.body.message = "请求参数功能模块不正确";
-                        ReponseHttpLister(httpListenerContext, result);
+                        ResponseHttpListener(httpListenerContext, result);
 
                         LogHelper.WriteLogs(LogTypeEnum.INFO, result.body.message);
 
                         continue;
                     }
-                    FuncModulEnum header = (FuncModulEnum)Enum.Parse(typeof(FuncModulEnum), request.funcModule);
+                    FuncModulEnum funcModule = (FuncModulEnum)Enum.Parse(typeof(FuncModulEnum), request.funcModule);
 
-                    LogHelper.WriteLogs(LogTypeEnum.INFO, "请求操作员：" + request.operName + "，请求操作：" + header.ToString());
+                    LogHelper.WriteLogs(LogTypeEnum.INFO, "请求操作员：" + request.operName + "，请求操作：" + funcModule.ToString());
 
-                    switch (header)
+                    switch (funcModule)
                     {
                         //开始扫描
                         case FuncModulEnum.Start:
@@ -253,9 +253,9 @@ namespace NOTE_MAIN.UserForm
                                 this.Invoke(new Action(() =>
                                 {
                                     timer.Start();
-                                    if (han != GetForegroundWindow())
+                                    if (windowHandle != GetForegroundWindow())
                                     {
-                                        SetForegroundWindow(han);
+                                        SetForegroundWindow(windowHandle);
                                         this.WindowState = FormWindowState.Normal;
                                     }
                                 }));
@@ -304,7 +304,7 @@ namespace NOTE_MAIN.UserForm
 
                     LogHelper.WriteLogs(LogTypeEnum.INFO, "---------------------HTTP请求处理完毕-----------------------");
 
-                    ReponseHttpLister(httpListenerContext, result);
+                    ResponseHttpListener(httpListenerContext, result);
                 }
             });
             t.Start();
@@ -341,7 +341,7 @@ namespace NOTE_MAIN.UserForm
             }
         }
 
-        private void ReponseHttpLister(HttpListenerContext httpListenerContext, RequestResult<ProcessorResultCamelCase> result)
+        private void ResponseHttpListener(HttpListenerContext httpListenerContext, RequestResult<ProcessorResultCamelCase> result)
         {
             httpListenerContext.Response.StatusCode = (int)HttpStatusCode.OK;
             httpListenerContext.Response.ContentType = "application/json";
@@ -377,10 +377,10 @@ namespace NOTE_MAIN.UserForm
         }
 
         [DllImport("user32.dll", EntryPoint = "GetForegroundWindow", CharSet = CharSet.Auto, ExactSpelling = true)]
-        public static extern nint GetForegroundWindow();
+        public static extern IntPtr GetForegroundWindow();
 
         [DllImport("user32.dll")]
-        public static extern bool SetForegroundWindow(nint hWnd);
+        public static extern bool SetForegroundWindow(IntPtr hWnd);
 
         private IContainer components = null;
 
@@ -402,7 +402,7 @@ namespace NOTE_MAIN.UserForm
             this.lblRightTitle = new Label();
             this.bgdWork = new BackgroundWorker();
             this.lblScanBtn = new Label();
-            this.lblUploadBtn = new Label();
+            this.lblSettingBtn = new Label();
             this.lblLogBtn = new Label();
             this.lblHistoryBtn = new Label();
             this.timer = new System.Windows.Forms.Timer(this.components);
@@ -461,22 +461,22 @@ namespace NOTE_MAIN.UserForm
             this.lblScanBtn.TextAlign = ContentAlignment.BottomCenter;
             this.lblScanBtn.Click += new EventHandler(this.lblScanBtn_Click);
             // 
-            // lblUploadBtn
+            // lblSettingBtn
             // 
-            this.lblUploadBtn.BackColor = Color.Transparent;
-            this.lblUploadBtn.Cursor = Cursors.Hand;
-            this.lblUploadBtn.Font = new Font("微软雅黑", 10F, FontStyle.Regular, GraphicsUnit.Point, ((byte)(134)));
-            this.lblUploadBtn.ForeColor = Color.FromArgb(130, 198, 237);
-            this.lblUploadBtn.Image = Properties.Resources.upload_btn;
-            this.lblUploadBtn.ImageAlign = ContentAlignment.TopCenter;
-            this.lblUploadBtn.Location = new Point(278, 239);
-            this.lblUploadBtn.Name = "lblUploadBtn";
-            this.lblUploadBtn.Padding = new Padding(0, 5, 0, 5);
-            this.lblUploadBtn.Size = new Size(100, 115);
-            this.lblUploadBtn.TabIndex = 20;
-            this.lblUploadBtn.Text = "扫描仪设置";
-            this.lblUploadBtn.TextAlign = ContentAlignment.BottomCenter;
-            this.lblUploadBtn.Click += new EventHandler(this.lblUploadBtn_Click);
+            this.lblSettingBtn.BackColor = Color.Transparent;
+            this.lblSettingBtn.Cursor = Cursors.Hand;
+            this.lblSettingBtn.Font = new Font("微软雅黑", 10F, FontStyle.Regular, GraphicsUnit.Point, ((byte)(134)));
+            this.lblSettingBtn.ForeColor = Color.FromArgb(130, 198, 237);
+            this.lblSettingBtn.Image = Properties.Resources.upload_btn;
+            this.lblSettingBtn.ImageAlign = ContentAlignment.TopCenter;
+            this.lblSettingBtn.Location = new Point(278, 239);
+            this.lblSettingBtn.Name = "lblSettingBtn";
+            this.lblSettingBtn.Padding = new Padding(0, 5, 0, 5);
+            this.lblSettingBtn.Size = new Size(100, 115);
+            this.lblSettingBtn.TabIndex = 20;
+            this.lblSettingBtn.Text = "扫描仪设置";
+            this.lblSettingBtn.TextAlign = ContentAlignment.BottomCenter;
+            this.lblSettingBtn.Click += new EventHandler(this.lblSettingBtn_Click);
             // 
             // lblLogBtn
             // 
@@ -570,7 +570,7 @@ namespace NOTE_MAIN.UserForm
             this.Controls.Add(this.lblScanCount);
             this.Controls.Add(this.lblHistoryBtn);
             this.Controls.Add(this.lblLogBtn);
-            this.Controls.Add(this.lblUploadBtn);
+            this.Controls.Add(this.lblSettingBtn);
             this.Controls.Add(this.lblScanBtn);
             this.Controls.Add(this.lblLeftTitle);
             this.Controls.Add(this.lblRightTitle);
@@ -581,7 +581,7 @@ namespace NOTE_MAIN.UserForm
             this.Controls.SetChildIndex(this.lblRightTitle, 0);
             this.Controls.SetChildIndex(this.lblLeftTitle, 0);
             this.Controls.SetChildIndex(this.lblScanBtn, 0);
-            this.Controls.SetChildIndex(this.lblUploadBtn, 0);
+            this.Controls.SetChildIndex(this.lblSettingBtn, 0);
             this.Controls.SetChildIndex(this.lblLogBtn, 0);
             this.Controls.SetChildIndex(this.lblHistoryBtn, 0);
             this.Controls.SetChildIndex(this.lblMin, 0);
@@ -600,7 +600,7 @@ namespace NOTE_MAIN.UserForm
         private Label lblRightTitle;
         private BackgroundWorker bgdWork;
         private Label lblScanBtn;
-        private Label lblUploadBtn;
+        private Label lblSettingBtn;
         private Label lblLogBtn;
         private Label lblHistoryBtn;
         private System.Windows.Forms.Timer timer;

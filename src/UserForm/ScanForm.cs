@@ -83,7 +83,7 @@ namespace NOTE_MAIN.UserForm
                     LogHelper.WriteLogs(LogTypeEnum.INFO, "未选择扫描仪");
                     return;
                 }
-                mainForm.selectedScranerName = source.Name;
+                mainForm.selectedScannerName = source.Name;
                 if (source.Open() != ReturnCode.Success)
                 {
                     scanStatEnum = ScanStatEnum.FAIL;

@@ -32,7 +32,7 @@ namespace NOTE_MAIN.Tests
         public void StartScansAndUploadsEveryPageOfTheFeeder()
         {
             // The main window is not in front, and the listener may touch it only through its UI thread.
-            NOTE_MAIN.UserForm.MainForm.SetForegroundWindow(0);
+            NOTE_MAIN.UserForm.MainForm.SetForegroundWindow(IntPtr.Zero);
             bool check = System.Windows.Forms.Control.CheckForIllegalCrossThreadCalls;
             System.Windows.Forms.Control.CheckForIllegalCrossThreadCalls = true;
             Newtonsoft.Json.Linq.JObject data;
@@ -44,7 +44,7 @@ namespace NOTE_MAIN.Tests
             {
                 System.Windows.Forms.Control.CheckForIllegalCrossThreadCalls = check;
             }
-            Assert.Equal(app.MainForm.han, NOTE_MAIN.UserForm.MainForm.GetForegroundWindow());
+            Assert.Equal(app.MainForm.windowHandle, NOTE_MAIN.UserForm.MainForm.GetForegroundWindow());
 
             string batchNo = data["batchNo"].ToString();
             Assert.Equal(AppFixture.Pages, (int)data["totalCount"]);

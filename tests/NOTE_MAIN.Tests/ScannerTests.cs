@@ -27,7 +27,7 @@ namespace NOTE_MAIN.Tests
         public void TheDriverLoadsAtStart()
         {
             AppFixture.WaitFor(() => app.OnUi(() => app.MainForm.lblDesc.Text) == "驱动加载成功，如需更换驱动，请关闭程序后再打开");
-            Assert.False(string.IsNullOrEmpty(app.MainForm.selectedScranerName));
+            Assert.False(string.IsNullOrEmpty(app.MainForm.selectedScannerName));
         }
 
         [Fact]
@@ -69,7 +69,7 @@ namespace NOTE_MAIN.Tests
         [Fact]
         public void AChangedSettingIsSavedAndRestoredAtTheNextStart()
         {
-            Assert.Equal("打开扫描仪设置耗时较长，请稍等", app.ClickForMessage(app.MainForm, "lblUploadBtn_Click"));
+            Assert.Equal("打开扫描仪设置耗时较长，请稍等", app.ClickForMessage(app.MainForm, "lblSettingBtn_Click"));
             var dialog = SettingsWindow();
             decimal changed = app.OnUi(() => ((NumericUpDown)dialog.Controls["resolution"]).Value) == 600 ? 300 : 600;
             app.OnUi(() =>

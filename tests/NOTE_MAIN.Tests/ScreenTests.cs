@@ -131,10 +131,10 @@ namespace NOTE_MAIN.Tests
         public void ASecondStartBringsTheRunningWindowForward()
         {
             var running = Process.GetCurrentProcess();
-            MainForm.SetForegroundWindow(app.MainForm.han);
+            MainForm.SetForegroundWindow(app.MainForm.windowHandle);
             AppFixture.Call(typeof(MainForm).Assembly.GetType("NOTE_MAIN.Program"), "HandleRunningInstance", running);
 
-            Assert.Equal((nint)running.MainWindowHandle, MainForm.GetForegroundWindow());
+            Assert.Equal(running.MainWindowHandle, MainForm.GetForegroundWindow());
         }
     }
 }
