@@ -20,7 +20,7 @@ namespace NOTE_MAIN.UserForm
             this.lblSearchBtn = new System.Windows.Forms.Label();
             this.tbxTimeStart = new System.Windows.Forms.TextBox();
             this.lblStartTit = new System.Windows.Forms.Label();
-            this.label3 = new System.Windows.Forms.Label();
+            this.lblBatchNoTit = new System.Windows.Forms.Label();
             this.imageList = new System.Windows.Forms.ImageList(this.components);
             this.lvwHis = new System.Windows.Forms.ListView();
             this.mcdTimeEnd = new System.Windows.Forms.MonthCalendar();
@@ -91,19 +91,19 @@ namespace NOTE_MAIN.UserForm
             this.lblStartTit.Text = "开始时间";
             this.lblStartTit.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
             // 
-            // label3
+            // lblBatchNoTit
             // 
-            this.label3.BackColor = System.Drawing.Color.Transparent;
-            this.label3.Font = new System.Drawing.Font("微软雅黑", 10F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
-            this.label3.ForeColor = System.Drawing.Color.FromArgb(51, 51, 51);
-            this.label3.Location = new System.Drawing.Point(9, 174);
-            this.label3.Margin = new System.Windows.Forms.Padding(0);
-            this.label3.Name = "label3";
-            this.label3.Size = new System.Drawing.Size(287, 62);
-            this.label3.TabIndex = 42;
-            this.label3.Tag = "HisCtrl";
-            this.label3.Text = "批次号";
-            this.label3.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
+            this.lblBatchNoTit.BackColor = System.Drawing.Color.Transparent;
+            this.lblBatchNoTit.Font = new System.Drawing.Font("微软雅黑", 10F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
+            this.lblBatchNoTit.ForeColor = System.Drawing.Color.FromArgb(51, 51, 51);
+            this.lblBatchNoTit.Location = new System.Drawing.Point(9, 174);
+            this.lblBatchNoTit.Margin = new System.Windows.Forms.Padding(0);
+            this.lblBatchNoTit.Name = "lblBatchNoTit";
+            this.lblBatchNoTit.Size = new System.Drawing.Size(287, 62);
+            this.lblBatchNoTit.TabIndex = 42;
+            this.lblBatchNoTit.Tag = "HisCtrl";
+            this.lblBatchNoTit.Text = "批次号";
+            this.lblBatchNoTit.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
             // 
             // imageList
             // 
@@ -195,7 +195,7 @@ namespace NOTE_MAIN.UserForm
             this.Controls.Add(this.lbxBatchNo);
             this.Controls.Add(this.mcdTimeEnd);
             this.Controls.Add(this.lvwHis);
-            this.Controls.Add(this.label3);
+            this.Controls.Add(this.lblBatchNoTit);
             this.Controls.Add(this.lblSearchBtn);
             this.Controls.Add(this.tbxTimeEnd);
             this.Controls.Add(this.lblEndTit);
@@ -209,7 +209,7 @@ namespace NOTE_MAIN.UserForm
             this.Controls.SetChildIndex(this.lblEndTit, 0);
             this.Controls.SetChildIndex(this.tbxTimeEnd, 0);
             this.Controls.SetChildIndex(this.lblSearchBtn, 0);
-            this.Controls.SetChildIndex(this.label3, 0);
+            this.Controls.SetChildIndex(this.lblBatchNoTit, 0);
             this.Controls.SetChildIndex(this.lvwHis, 0);
             this.Controls.SetChildIndex(this.mcdTimeEnd, 0);
             this.Controls.SetChildIndex(this.lbxBatchNo, 0);
@@ -223,7 +223,7 @@ namespace NOTE_MAIN.UserForm
         private System.Windows.Forms.Label lblSearchBtn;
         private System.Windows.Forms.TextBox tbxTimeStart;
         private System.Windows.Forms.Label lblStartTit;
-        private System.Windows.Forms.Label label3;
+        private System.Windows.Forms.Label lblBatchNoTit;
         private System.Windows.Forms.ImageList imageList;
         private System.Windows.Forms.ListView lvwHis;
         private System.Windows.Forms.MonthCalendar mcdTimeEnd;

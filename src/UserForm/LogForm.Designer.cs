@@ -17,12 +17,12 @@ namespace NOTE_MAIN.UserForm
 
         private void InitializeComponent()
         {
-            this.label1 = new System.Windows.Forms.Label();
+            this.lblStartTit = new System.Windows.Forms.Label();
             this.tbxTimeStart = new System.Windows.Forms.TextBox();
             this.mcdTimeStart = new System.Windows.Forms.MonthCalendar();
             this.mcdTimeEnd = new System.Windows.Forms.MonthCalendar();
             this.tbxTimeEnd = new System.Windows.Forms.TextBox();
-            this.label2 = new System.Windows.Forms.Label();
+            this.lblEndTit = new System.Windows.Forms.Label();
             this.lblSearchBtn = new System.Windows.Forms.Label();
             this.lblReset = new System.Windows.Forms.Label();
             this.lvwLog = new System.Windows.Forms.ListView();
@@ -34,18 +34,18 @@ namespace NOTE_MAIN.UserForm
             this.lblTitle.Margin = new System.Windows.Forms.Padding(11, 0, 11, 0);
             this.lblTitle.Size = new System.Drawing.Size(469, 88);
             // 
-            // label1
+            // lblStartTit
             // 
-            this.label1.BackColor = System.Drawing.Color.Transparent;
-            this.label1.Font = new System.Drawing.Font("微软雅黑", 10F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
-            this.label1.ForeColor = System.Drawing.Color.FromArgb(102, 102, 102);
-            this.label1.Location = new System.Drawing.Point(21, 101);
-            this.label1.Margin = new System.Windows.Forms.Padding(6, 0, 6, 0);
-            this.label1.Name = "label1";
-            this.label1.Size = new System.Drawing.Size(120, 40);
-            this.label1.TabIndex = 27;
-            this.label1.Text = "开始时间";
-            this.label1.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
+            this.lblStartTit.BackColor = System.Drawing.Color.Transparent;
+            this.lblStartTit.Font = new System.Drawing.Font("微软雅黑", 10F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
+            this.lblStartTit.ForeColor = System.Drawing.Color.FromArgb(102, 102, 102);
+            this.lblStartTit.Location = new System.Drawing.Point(21, 101);
+            this.lblStartTit.Margin = new System.Windows.Forms.Padding(6, 0, 6, 0);
+            this.lblStartTit.Name = "lblStartTit";
+            this.lblStartTit.Size = new System.Drawing.Size(120, 40);
+            this.lblStartTit.TabIndex = 27;
+            this.lblStartTit.Text = "开始时间";
+            this.lblStartTit.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
             // 
             // tbxTimeStart
             // 
@@ -95,18 +95,18 @@ namespace NOTE_MAIN.UserForm
             this.tbxTimeEnd.TabIndex = 31;
             this.tbxTimeEnd.Click += new System.EventHandler(this.tbxTimeEnd_Click);
             // 
-            // label2
+            // lblEndTit
             // 
-            this.label2.BackColor = System.Drawing.Color.Transparent;
-            this.label2.Font = new System.Drawing.Font("微软雅黑", 10F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
-            this.label2.ForeColor = System.Drawing.Color.FromArgb(102, 102, 102);
-            this.label2.Location = new System.Drawing.Point(542, 101);
-            this.label2.Margin = new System.Windows.Forms.Padding(6, 0, 6, 0);
-            this.label2.Name = "label2";
-            this.label2.Size = new System.Drawing.Size(119, 40);
-            this.label2.TabIndex = 30;
-            this.label2.Text = "结束时间";
-            this.label2.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
+            this.lblEndTit.BackColor = System.Drawing.Color.Transparent;
+            this.lblEndTit.Font = new System.Drawing.Font("微软雅黑", 10F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
+            this.lblEndTit.ForeColor = System.Drawing.Color.FromArgb(102, 102, 102);
+            this.lblEndTit.Location = new System.Drawing.Point(542, 101);
+            this.lblEndTit.Margin = new System.Windows.Forms.Padding(6, 0, 6, 0);
+            this.lblEndTit.Name = "lblEndTit";
+            this.lblEndTit.Size = new System.Drawing.Size(119, 40);
+            this.lblEndTit.TabIndex = 30;
+            this.lblEndTit.Text = "结束时间";
+            this.lblEndTit.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
             // 
             // lblSearchBtn
             // 
@@ -160,16 +160,16 @@ namespace NOTE_MAIN.UserForm
             this.Controls.Add(this.lblReset);
             this.Controls.Add(this.lblSearchBtn);
             this.Controls.Add(this.tbxTimeEnd);
-            this.Controls.Add(this.label2);
+            this.Controls.Add(this.lblEndTit);
             this.Controls.Add(this.tbxTimeStart);
-            this.Controls.Add(this.label1);
+            this.Controls.Add(this.lblStartTit);
             this.Margin = new System.Windows.Forms.Padding(11, 9, 11, 9);
             this.Name = "LogForm";
             this.Text = "LogForm";
             this.Controls.SetChildIndex(this.lblTitle, 0);
-            this.Controls.SetChildIndex(this.label1, 0);
+            this.Controls.SetChildIndex(this.lblStartTit, 0);
             this.Controls.SetChildIndex(this.tbxTimeStart, 0);
-            this.Controls.SetChildIndex(this.label2, 0);
+            this.Controls.SetChildIndex(this.lblEndTit, 0);
             this.Controls.SetChildIndex(this.tbxTimeEnd, 0);
             this.Controls.SetChildIndex(this.lblSearchBtn, 0);
             this.Controls.SetChildIndex(this.lblReset, 0);
@@ -183,12 +183,12 @@ namespace NOTE_MAIN.UserForm
 
         #endregion
 
-        private System.Windows.Forms.Label label1;
+        private System.Windows.Forms.Label lblStartTit;
         private System.Windows.Forms.TextBox tbxTimeStart;
         private System.Windows.Forms.MonthCalendar mcdTimeStart;
         private System.Windows.Forms.MonthCalendar mcdTimeEnd;
         private System.Windows.Forms.TextBox tbxTimeEnd;
-        private System.Windows.Forms.Label label2;
+        private System.Windows.Forms.Label lblEndTit;
         private System.Windows.Forms.Label lblSearchBtn;
         private System.Windows.Forms.Label lblReset;
         private System.Windows.Forms.ListView lvwLog;
