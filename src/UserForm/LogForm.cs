@@ -140,11 +140,11 @@ namespace NOTE_MAIN.UserForm
                         text = "        " + text;
 
                     }
-                    ListViewItem items = new ListViewItem()
+                    ListViewItem item = new ListViewItem()
                     {
                         Text = text,
                     };
-                    this.lvwLog.Items.Add(items);
+                    this.lvwLog.Items.Add(item);
                 }
                 catch (Exception) { }
             }

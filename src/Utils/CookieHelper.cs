@@ -35,7 +35,7 @@ namespace NOTE_MAIN.Utils
         {
             // Starts with a 256-character buffer; on failure the API writes the required size into
             // length, and the retry uses that size.
-            var length = (uint)256;//cookieData 的长度
+            uint length = 256;//cookieData 的长度
             StringBuilder cookieData = new StringBuilder((int)length);
 
             // Flag 0x40 asks for HttpOnly cookies as well.
@@ -104,7 +104,7 @@ namespace NOTE_MAIN.Utils
             string errMsg = null;
             // The flags ask the system to allocate the buffer, read system message text and ignore
             // inserts.
-            int charCount = FormatMessage(0x00001000 | 0x00000100 | 0x00000200, ref HMODULE, err, 0, ref errMsg, 255, ref HMODULE);//转换成字符串
+            FormatMessage(0x00001000 | 0x00000100 | 0x00000200, ref HMODULE, err, 0, ref errMsg, 255, ref HMODULE);//转换成字符串
             return errMsg;
         }
     }

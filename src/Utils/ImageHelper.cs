@@ -28,14 +28,14 @@ namespace NOTE_MAIN.Utils
                 srcImage = ZoomPicture(img, (height * img.Width) / img.Height, height);
             }
             // The result is always exactly width by height, filled with bgColor first.
-            Image thumnailimg = new Bitmap(width, height);
-            Graphics g1 = Graphics.FromImage(thumnailimg);
+            Image thumbnailImg = new Bitmap(width, height);
+            Graphics g1 = Graphics.FromImage(thumbnailImg);
             g1.FillRectangle(bgColor, new Rectangle(0, 0, width, height));
             g1.Dispose();
-            Graphics g = Graphics.FromImage(thumnailimg);
-            int x = (thumnailimg.Width - srcImage.Width) / 2;
+            Graphics g = Graphics.FromImage(thumbnailImg);
+            int x = (thumbnailImg.Width - srcImage.Width) / 2;
             // The zoomed image sits centred horizontally and flush with the bottom edge.
-            int y = thumnailimg.Height - srcImage.Height;
+            int y = thumbnailImg.Height - srcImage.Height;
             g.DrawImage(srcImage, new Rectangle(x, y, srcImage.Width, srcImage.Height), 0, 0, srcImage.Width, srcImage.Height, GraphicsUnit.Pixel);
             g.Dispose();
 
@@ -43,8 +43,8 @@ namespace NOTE_MAIN.Utils
             // Re-encoding as JPEG through a stream returns an image independent of the bitmap
             // disposed next; the stream is left open because Image.FromStream needs it for the
             // image's lifetime.
-            thumnailimg.Save(ms, System.Drawing.Imaging.ImageFormat.Jpeg);
-            thumnailimg.Dispose();
+            thumbnailImg.Save(ms, System.Drawing.Imaging.ImageFormat.Jpeg);
+            thumbnailImg.Dispose();
 
             return Image.FromStream(ms);
         }

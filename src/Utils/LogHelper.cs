@@ -59,29 +59,27 @@ namespace NOTE_MAIN.Utils
         /// </summary>
         private static string GetLogFileDir(DateTime date)
         {
-            string logDir = AppDomain.CurrentDomain.BaseDirectory;
-
             // Creates each level of the dated folder; CreateDirectory alone would make
             // intermediate levels, so the checks only avoid repeated calls.
-            logDir = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, LogHelper.logDir);
+            string logDir = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, LogHelper.logDir);
             if (!Directory.Exists(logDir))
             {
                 Directory.CreateDirectory(logDir);
             }
 
-            logDir = Path.Combine(logDir, string.Format("{0}", date.ToString("yyyy")));
+            logDir = Path.Combine(logDir, date.ToString("yyyy"));
             if (!Directory.Exists(logDir))
             {
                 Directory.CreateDirectory(logDir);
             }
 
-            logDir = Path.Combine(logDir, string.Format("{0}", date.ToString("MM")));
+            logDir = Path.Combine(logDir, date.ToString("MM"));
             if (!Directory.Exists(logDir))
             {
                 Directory.CreateDirectory(logDir);
             }
 
-            logDir = Path.Combine(logDir, string.Format("{0}", date.ToString("dd")));
+            logDir = Path.Combine(logDir, date.ToString("dd"));
             if (!Directory.Exists(logDir))
             {
                 Directory.CreateDirectory(logDir);
